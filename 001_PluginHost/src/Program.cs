@@ -30,6 +30,11 @@ namespace PluginHost
         /// </summary>
         private readonly IDictionary<Type, Object> _components = new Dictionary<Type, Object>();
 
+        /// <summary>
+        /// 菜单项列表
+        /// </summary>
+        private readonly IDictionary<string, MenuItemClickedHandler> _menuItems = new Dictionary<string, MenuItemClickedHandler>();
+
         public Program(IMessageBoxHost messageBoxHostInstance)
         {
             this.messageBoxHostInstance = messageBoxHostInstance;
@@ -42,7 +47,9 @@ namespace PluginHost
         /// <param name="clickHandler">菜单点击处理</param>
         public void AddMenuItem(string name, MenuItemClickedHandler clickHandler)
         {
-
+            MenuItemClickedHandler handlers;
+            _menuItems.TryGetValue(name, out handlers);
+            _menuItems[name] = handlers + clickHandler;
         }
 
         /// <summary>
@@ -133,8 +140,20 @@ namespace PluginHost
                     item.DoSomething();
                 }
             }
-            // Waits for Enter so the console stays open after the plugins run.
-            Console.ReadLine();
+            foreach (var name in _menuItems.Keys)
+            {
+                Console.WriteLine("菜单项：" + name);
+            }
+            // Waits for Enter so the console stays open; each line that names a menu item clicks it.
+            string line;
+            while (!string.IsNullOrEmpty(line = Console.ReadLine()))
+            {
+                MenuItemClickedHandler handlers;
+                if (_menuItems.TryGetValue(line, out handlers))
+                {
+                    handlers(line);
+                }
+            }
         }
     }
 }

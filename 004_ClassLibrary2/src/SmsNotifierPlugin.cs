@@ -7,6 +7,9 @@ namespace ClassLibrary2
     {
 
         private IPluginHost pluginHost;
+        public SmsNotifierPlugin(IMessageBoxHost messageBoxHost)
+        {
+        }
         public void Initialize(IPluginHost pluginHost)
         {
             this.pluginHost = pluginHost;

@@ -1,4 +1,4 @@
-using PunlicClassLibrary;
+using ClassLibrary1;
 using System.Windows.Forms;
 
 namespace Plugin2ClassLibrary

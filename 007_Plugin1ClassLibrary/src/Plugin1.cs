@@ -1,4 +1,4 @@
-using PunlicClassLibrary;
+using ClassLibrary1;
 
 namespace Plugin1ClassLibrary
 {

@@ -1,0 +1,7 @@
+namespace PluginShare
+{
+    public interface IMessageBoxPlugin
+    {
+        void ShowMessageBox(string message);
+    }
+}
