@@ -15,7 +15,7 @@ namespace PluginB
         /// </summary>
         public void ShowMessageBox(string message)
         {
-            Console.WriteLine("消息来自插件A");
+            Console.WriteLine("消息来自插件B：" + message);
         }
     }
 }
