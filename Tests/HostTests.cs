@@ -51,7 +51,7 @@ public class HostTests
     [Fact]
     public void PluginHostSendsMailNoticeThenRunsEachPlugin()
     {
-        string output = Start("001_PluginHost", typeof(PluginHost.MessageBoxHost), "");
+        string output = Start("PluginHost", typeof(PluginHost.MessageBoxHost), "");
 
         Assert.StartsWith("邮件通知：中秋快乐", output);
         Assert.Contains("手机短信通知：中秋快乐", output);
@@ -63,7 +63,7 @@ public class HostTests
     [Fact]
     public void PluginHostGivesBackTheComponentPluginBRegistered()
     {
-        EnterProgramFolder("001_PluginHost");
+        EnterProgramFolder("PluginHost");
         var host = new PluginHost.Program(new PluginHost.MessageBoxHost());
         host.LoadPlugin();
 
@@ -73,7 +73,7 @@ public class HostTests
     [Fact]
     public void PluginHostClicksEveryHandlerOfANamedMenuItemUntilAnEmptyLine()
     {
-        string output = Start("001_PluginHost", typeof(PluginHost.MessageBoxHost), "Click me\nno such item\n\nClick me\n");
+        string output = Start("PluginHost", typeof(PluginHost.MessageBoxHost), "Click me\nno such item\n\nClick me\n");
 
         Assert.Contains("菜单项：Click me", output);
         Assert.Equal(3, output.Split('\n').Count(line => line.Trim() == "Omg! You clicked me!"));
@@ -82,7 +82,7 @@ public class HostTests
     [Fact]
     public void ConsoleApplication5RunsAllFourPlugins()
     {
-        Start("009_ConsoleApplication5", typeof(ConsoleApplication5.Program), "");
+        Start("ConsoleApplication5", typeof(ConsoleApplication5.Program), "");
 
         Assert.Equal(new[] { "短信通知", "短信通知", "邮件通知", "邮件通知" }, boxes.OrderBy(text => text));
     }
