@@ -11,8 +11,8 @@ namespace ConsoleApplication5
     {
         static void Main(string[] args)
         {
-            IPluginHost myPluginHostL = new PluginHost();
-            IMessageBoxHost myPluginHostR = new MessageBoxHost();
+            IPluginHost pluginHost = new PluginHost();
+            IMessageBoxHost messageBoxHost = new MessageBoxHost();
 
             IList<IPlugin> plugins = new List<IPlugin>();
 
@@ -40,10 +40,10 @@ namespace ConsoleApplication5
                     {
                         // The plugin type needs a public constructor that accepts the message box
                         // host as its only argument.
-                        IPlugin plugin = (IPlugin)Activator.CreateInstance(type, myPluginHostR);
+                        IPlugin plugin = (IPlugin)Activator.CreateInstance(type, messageBoxHost);
                         // Each plugin is initialized with the host link before it is added to the
                         // run list.
-                        plugin.Initialize(myPluginHostL);
+                        plugin.Initialize(pluginHost);
                         plugins.Add(plugin);
                         // Only the first matching plugin type in each assembly is created; any
                         // later plugin types in the same library are skipped.

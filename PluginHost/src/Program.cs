@@ -67,10 +67,10 @@ namespace PluginHost
         /// <summary>
         /// 邮件发送
         /// </summary>
-        /// <param name="messaage"></param>
-        public void MailNotice(string messaage)
+        /// <param name="message"></param>
+        public void MailNotice(string message)
         {
-            Console.WriteLine("邮件通知：" + messaage);
+            Console.WriteLine("邮件通知：" + message);
         }
 
         /// <summary>
@@ -92,11 +92,11 @@ namespace PluginHost
         {
             // Plugins are read from a Plugins folder under the current working directory, which is
             // not necessarily the executable's folder; if the folder is missing, GetFiles throws.
-            string[] pluginDill = Directory.GetFiles(Directory.GetCurrentDirectory() + "\\Plugins", "*.dll");
-            foreach (string files in pluginDill)
+            string[] pluginDlls = Directory.GetFiles(Directory.GetCurrentDirectory() + "\\Plugins", "*.dll");
+            foreach (string file in pluginDlls)
             {
                 //加载程序集 
-                var assembly = Assembly.LoadFile(files);
+                var assembly = Assembly.LoadFile(file);
                 //获取程序的所有类型
                 var types = assembly.GetTypes();
                 //遍历获取的类型
