@@ -22,10 +22,8 @@ namespace PluginBProject
 
         public void Initialize(IPluginHost pluginHost)
         {
-            IPluginHost ph = pluginHost;
-
-            //Add my menut item
-            ph.AddMenuItem("Click me", OnClick);
+            //Add my menu item
+            pluginHost.AddMenuItem("Click me", OnClick);
         }
 
         #endregion
